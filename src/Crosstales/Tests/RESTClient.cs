@@ -162,54 +162,9 @@ namespace Crosstales.Tests
 			// Each pass waits for its POST to finish before building the next record.
 			for (int ii = 0; ii < posts; ii++) {
 			
-				Statistic stat = new Statistic ();
+				Statistic stat = Crosstales.Lab.Screensaver.StatisticService.NewStatistic ();
 			
 				stat.gameId = 1;
-				stat.deviceUniqueIdentifier = SystemInfo.deviceUniqueIdentifier;
-				stat.unityVersion = UnityEngine.Application.unityVersion;
-				stat.genuine = Application.genuine;
-				stat.platform = Application.platform.ToString ();
-				stat.ipInternal = Network.player.ipAddress;
-				stat.systemLanguage = Application.systemLanguage.ToString ();
-				stat.deviceModel = SystemInfo.deviceModel;
-				stat.operatingSystem = SystemInfo.operatingSystem;
-				stat.processorCount = SystemInfo.processorCount;
-				stat.processorType = SystemInfo.processorType;
-				stat.systemMemorySize = SystemInfo.systemMemorySize;
-				stat.graphicsDeviceName = SystemInfo.graphicsDeviceName;
-				stat.graphicsDeviceVersion = SystemInfo.graphicsDeviceVersion;
-				stat.graphicsMemorySize = SystemInfo.graphicsMemorySize;
-				stat.graphicsPixelFillrate = SystemInfo.graphicsPixelFillrate;
-				stat.graphicsShaderLevel = SystemInfo.graphicsShaderLevel;
-				stat.displayNumber = Display.displays.Length;
-				stat.systemWidth = Display.main.systemWidth;
-				stat.systemHeight = Display.main.systemHeight;
-				stat.renderingWidth = Display.main.renderingWidth;
-				stat.renderingHeight = Display.main.renderingHeight;
-				stat.quality = QualitySettings.GetQualityLevel ();
-				stat.supports3DTextures = SystemInfo.supports3DTextures;
-				stat.supportsAccelerometer = SystemInfo.supportsAccelerometer;
-				stat.supportsComputeShaders = SystemInfo.supportsComputeShaders;
-				stat.supportsGyroscope = SystemInfo.supportsGyroscope;
-				stat.supportsImageEffects = SystemInfo.supportsImageEffects;
-				stat.supportsInstancing = SystemInfo.supportsInstancing;
-				stat.supportsLocationService = SystemInfo.supportsLocationService;
-				stat.supportsRenderTextures = SystemInfo.supportsRenderTextures;
-				stat.supportsRenderToCubemap = SystemInfo.supportsRenderToCubemap;
-				stat.supportsShadows = SystemInfo.supportsShadows;
-				// supportsStencil is a number of stencil bits, so any positive value means
-				// supported.
-				stat.supportsStencil = (SystemInfo.supportsStencil > 0);
-				stat.supportsVibration = SystemInfo.supportsVibration;
-
-				LocationInfo li = Input.location.lastData;
-			
-				stat.latitude = li.latitude;
-				stat.longitude = li.longitude;
-				stat.altitude = li.altitude;
-			
-				// Local time, not UTC.
-				stat.ts = System.DateTime.Now;
 			
 				HTTP.Request postRequest = new HTTP.Request ("POST", URL + "/statistic/v1.0");
 			

@@ -1,0 +1,8 @@
+namespace Crosstales.Models.V1_0
+{
+	public class Game
+	{
+		public string name;
+		public string version;
+	}
+}
