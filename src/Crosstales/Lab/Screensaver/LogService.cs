@@ -68,7 +68,7 @@ namespace Crosstales.Lab.Screensaver
 				
 				// Any status outside 200 to 299 counts as failure.
 				if(res.status < 200 || res.status >= 300) {   // Error
-					Debug.LogError("POST Statistic failed: " + res.status);
+					Debug.LogError("POST Log failed: " + res.status);
 				} 
 			}
 		}
