@@ -29,12 +29,13 @@ public static class RestServer
 	{
 		Configuration connection = new Configuration { DataSource = DataSource.RESOURCE, DataFormat = DataFormat.CSV, Filename = "Environment/connection" };
 		connection.Load();
+		string port = connection.GetValue(Crosstales.Tests.RESTClient.KEY_PORT);
 		Received.Clear();
 		last = null;
 
 		WebApplicationBuilder builder = WebApplication.CreateSlimBuilder();
 		builder.Logging.ClearProviders();
-		builder.WebHost.ConfigureKestrel(kestrel => kestrel.Listen(IPAddress.Loopback, int.Parse(connection.GetValue("port")), listen => listen.UseHttps(certificate())));
+		builder.WebHost.ConfigureKestrel(kestrel => kestrel.Listen(IPAddress.Loopback, int.Parse(port), listen => listen.UseHttps(certificate())));
 		WebApplication app = builder.Build();
 		app.MapPost("/log/v1.0", async (HttpContext context) => { await receive(context); return Results.StatusCode(201); });
 		app.MapPost("/statistic/v1.0", async (HttpContext context) =>
@@ -46,7 +47,7 @@ public static class RestServer
 		app.MapGet("/statistic/v1.0", (HttpContext context) => last == null ? Results.NotFound() : answer(context, last));
 		app.MapGet("/game/v1.0/{id}", (HttpContext context, string id) => answer(context, new Game { name = id, version = "1.0" }));
 		app.Start();
-		Console.WriteLine("REST server stand-in on https://127.0.0.1:" + connection.GetValue("port"));
+		Console.WriteLine("REST server stand-in on https://127.0.0.1:" + port);
 		return app;
 	}
 
