@@ -31,16 +31,16 @@ public class Streaming : MonoBehaviour
 		// Waits until the stream is playable, and gives up once timecount, advanced in Update,
 		// reaches 10 seconds.
 		while (!_download.audioClip.isReadyToPlay && timecount < 10f) {
-			yield return _download;
+			yield return null;
 		}
 
 		// Requests a streamed, non-3D OGG Vorbis clip.
 		AudioClip _bkgrdMusic = _download.GetAudioClip (false, true, AudioType.OGGVORBIS);
-		_bkgrdMusic.name = "downloadMusic";
 
 		if (_bkgrdMusic == null) {
 			Debug.Log ("Bad!");
 		} else {
+			_bkgrdMusic.name = "downloadMusic";
 			Debug.Log ("Good!");
 			audio.clip = _bkgrdMusic;
 			audio.enabled = true;

@@ -71,13 +71,19 @@ namespace UnityEngine
 	{
 		private static readonly HttpClient client = new HttpClient();
 		public readonly AudioClip audioClip = new AudioClip();
-		public WWW(string url) { audioClip.download = Download(url); }
+		private readonly TaskCompletionSource<bool> ready = new TaskCompletionSource<bool>();
+		private readonly Task done;
+		public WWW(string url) { audioClip.download = ready.Task; done = Download(url); }
+		public bool isDone => done.IsCompleted;
 		public AudioClip GetAudioClip(bool threeD, bool stream, AudioType audioType) => audioClip;
 
-		private static async Task<bool> Download(string url)
+		// Ready to play at the first byte, done at the end of the stream.
+		private async Task Download(string url)
 		{
-			try { using (Stream stream = await client.GetStreamAsync(url)) return await stream.ReadAsync(new byte[1], 0, 1) > 0; }
-			catch (Exception) { return false; }
+			byte[] buffer = new byte[4096];
+			try { using (Stream stream = await client.GetStreamAsync(url)) { ready.TrySetResult(await stream.ReadAsync(buffer, 0, 1) > 0); while (await stream.ReadAsync(buffer) > 0) { } } }
+			catch (Exception) { }
+			ready.TrySetResult(false);
 		}
 	}
 

@@ -53,20 +53,21 @@ public class ComponentTests : SceneTest
 	}
 
 	[Fact]
-	public void StreamingPlaysAndLoopsAServedClip()
+	public void StreamingPlaysAndLoopsALiveStream()
 	{
 		HttpListener listener = new HttpListener();
 		listener.Prefixes.Add("http://127.0.0.1:18080/");
 		listener.Start();
+		// A live stream: the first bytes come, the download never ends.
 		listener.BeginGetContext(result =>
 		{
 			HttpListenerResponse response = listener.EndGetContext(result).Response;
 			response.OutputStream.Write(new byte[64]);
-			response.Close();
+			response.OutputStream.Flush();
 		}, null);
 
-		Program.Main(new[] { "streaming", "http://127.0.0.1:18080/clip.ogg" });
-		listener.Stop();
+		Program.Main(new[] { "streaming", "http://127.0.0.1:18080/ambient.ogg" });
+		listener.Abort();
 		Assert.Contains("Playing downloadMusic, looped", Output);
 		Assert.Contains("Playing: True, loop: True", Output);
 	}
