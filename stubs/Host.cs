@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		private class Routine { public IEnumerator steps; public float resume; public WWW download; }
+		private class Routine { public IEnumerator steps; public float resume; }
 
 		public static readonly List<GameObject> Scene = new List<GameObject>();
 		private static readonly List<Routine> routines = new List<Routine>();
@@ -26,7 +26,7 @@ namespace UnityEngine
 					Send(component, "Update");
 				}
 			foreach (Routine routine in routines.ToArray())
-				if (routine.resume < Time.time && (routine.download == null || routine.download.isDone) && !Step(routine)) routines.Remove(routine);
+				if (routine.resume < Time.time && (routine.steps.Current as WWW)?.isDone != false && !Step(routine)) routines.Remove(routine);
 			if (loading) { loading = false; Scene.Clear(); routines.Clear(); }
 		}
 
@@ -40,7 +40,6 @@ namespace UnityEngine
 		{
 			if (!routine.steps.MoveNext()) return false;
 			routine.resume = Time.time + ((routine.steps.Current as WaitForSeconds)?.seconds ?? 0f);
-			routine.download = routine.steps.Current as WWW;
 			return true;
 		}
 
