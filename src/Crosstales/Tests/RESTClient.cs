@@ -78,11 +78,11 @@ namespace Crosstales.Tests
 		void Start ()
 		{
 			// Both coroutines run at the same time, and each writes only its own status field.
-			StartCoroutine (Get2 ());
+			StartCoroutine (GetGame ());
 			StartCoroutine (Post ());
 		}
 
-		public IEnumerator Get2 ()
+		public IEnumerator GetGame ()
 		{
 			HTTP.Request request = new HTTP.Request ("GET", URL + "/game/v1.0/TEST");
 
@@ -120,7 +120,7 @@ namespace Crosstales.Tests
 		}
 
 		/// <summary>
-		/// Start does not launch this; it shares getStatus with Get2.
+		/// Start does not launch this; it shares getStatus with GetGame.
 		/// </summary>
 		public IEnumerator Get ()
 		{
